@@ -8,7 +8,7 @@ namespace IxvoLio.Abp.LowCode
     /// </summary>
     public class ConvertDataModelDto
     {
-        public FieldDto Field { get; set; }
+        public Dtos.FieldDtos.FieldDto Field { get; set; }
 
         public object Data { get; set; }
     }

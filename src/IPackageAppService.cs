@@ -7,9 +7,9 @@ namespace IxvoLio.Abp.LowCode
 {
     public interface IPackageAppService
         : ICrudAppService<
-             PackageDto, //Used to show Package
+             Dtos.PackageDtos.PackageDto, //Used to show Package
             Guid, //Primary key of the Package entity
-            PackageListDto, //Used for paging/sorting
+            Dtos.PackageDtos.PackageListDto, //Used for paging/sorting
             CreatePackageDto,
             UpdatePackageDto>
     {
@@ -19,6 +19,6 @@ namespace IxvoLio.Abp.LowCode
         /// </summary>
         Task<bool> ExistAsync(string nameSpace);
 
-        Task<PackageDto> FindAsync(string nameSpace);
+        Task<Dtos.PackageDtos.PackageDto> FindAsync(string nameSpace);
     }
 }

@@ -8,16 +8,16 @@ namespace IxvoLio.Abp.LowCode
 {
     public interface ITableAppService
         : ICrudAppService<
-             TableDto, //Used to show Table
+             Dtos.TableDtos.TableDto, //Used to show Table
             Guid, //Primary key of the Table entity
-            TableListDto, //Used for paging/sorting
+            Dtos.TableDtos.TableListDto, //Used for paging/sorting
             CreateTableDto,
             UpdateTableDto>
     {
         /// <summary>
         /// Returns a plain list rather than the inherited paged result.
         /// </summary>
-        Task<List<TableDto>> GetAllListAsync(TableListDto input);
+        Task<List<Dtos.TableDtos.TableDto>> GetAllListAsync(Dtos.TableDtos.TableListDto input);
 
         Task PublishAsync(Guid id);
 
@@ -25,22 +25,22 @@ namespace IxvoLio.Abp.LowCode
         /// Get and both Find overloads share the package-and-code key, so keep their matching rules
         /// in step.
         /// </summary>
-        Task<TableDto> GetAsync(Guid packageId, string code);
+        Task<Dtos.TableDtos.TableDto> GetAsync(Guid packageId, string code);
 
-        Task<TableDto> FindAsync(Guid packageId, string code);
+        Task<Dtos.TableDtos.TableDto> FindAsync(Guid packageId, string code);
 
         /// <summary>
         /// Same lookup, but the package is named by its namespace instead of its Guid.
         /// </summary>
-        Task<TableDto> FindAsync(string packageNameSpace, string code);
+        Task<Dtos.TableDtos.TableDto> FindAsync(string packageNameSpace, string code);
 
-        Task<List<TableDto>> GetListAsync(Guid packageId);
+        Task<List<Dtos.TableDtos.TableDto>> GetListAsync(Guid packageId);
 
         /// <summary>
         /// Fetches tables by a set of Guids, unlike the overload above that lists one package's
         /// tables.
         /// </summary>
-        Task<List<TableDto>> GetListAsync(ICollection<Guid> ids);
+        Task<List<Dtos.TableDtos.TableDto>> GetListAsync(ICollection<Guid> ids);
 
         Task<bool> ExistAsync(Guid packageId, string code);
     }

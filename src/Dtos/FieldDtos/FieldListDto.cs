@@ -4,7 +4,7 @@ using Volo.Abp.Application.Dtos;
 namespace IxvoLio.Abp.LowCode.Dtos.FieldDtos
 {
     /// <summary>
-    /// Paged field query. GroupId is typed int here, while the other DTOs use Guid for it.
+    /// Paged field query.
     /// </summary>
     public class FieldListDto: PagedAndSortedResultRequestDto
     {
@@ -21,7 +21,7 @@ namespace IxvoLio.Abp.LowCode.Dtos.FieldDtos
         /// <summary>
         /// 所属分组ID
         /// </summary>
-        public int? GroupId { get; set; }
+        public Guid? GroupId { get; set; }
 
         /// <summary>
         /// 过滤器

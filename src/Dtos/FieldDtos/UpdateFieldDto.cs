@@ -17,8 +17,8 @@ namespace IxvoLio.Abp.LowCode.Dtos.FieldDtos
         /// <summary>
         /// 字段名称
         /// </summary>
-        [MaxLength(100, ErrorMessage = "字段编码长度不超过100")]
-        [Required(ErrorMessage = "字段编码必填")]
+        [MaxLength(100, ErrorMessage = "字段名称长度不超过100")]
+        [Required(ErrorMessage = "字段名称必填")]
         public string Name { get; set; }
 
         /// <summary>
