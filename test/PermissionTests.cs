@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using IxvoLio.Abp.LowCode.Permissions;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp;
 using Volo.Abp.Authorization.Permissions;
@@ -17,9 +15,7 @@ namespace IxvoLio.Abp.LowCode.Tests
         public async Task Contracts_module_defines_every_permission_for_host_and_tenants()
         {
             using var application = await AbpApplicationFactory.CreateAsync<LowCodeApplicationContractsModule>(options =>
-                options.Services.ReplaceConfiguration(new ConfigurationBuilder()
-                    .AddInMemoryCollection(new Dictionary<string, string> { ["Abp:Telemetry:IsEnabled"] = "false" })
-                    .Build()));
+                options.Services.ReplaceConfiguration(LowCodeTestBase.Configuration(null)));
             await application.InitializeAsync();
             var manager = application.ServiceProvider.GetRequiredService<PermissionDefinitionManager>();
 
