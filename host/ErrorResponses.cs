@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Volo.Abp;
+
+namespace IxvoLio.Abp.LowCode.HttpApi.Host
+{
+    /// <summary>
+    /// Answers a failed call as ABP does: { "error": { "message": ... } } with the status of its kind.
+    /// </summary>
+    public static class ErrorResponses
+    {
+        public static async Task WriteAsync(HttpContext context, Func<Task> next)
+        {
+            try
+            {
+                await next();
+            }
+            catch (Exception exception) when (!context.Response.HasStarted)
+            {
+                var (status, message) = exception switch
+                {
+                    ValidationException or JsonException or FormatException or BadHttpRequestException => (400, exception.Message),
+                    KeyNotFoundException => (404, exception.Message),
+                    IUserFriendlyException or IBusinessException => (403, exception.Message),
+                    _ => (500, "An internal error occurred during your request!")
+                };
+                if (status == 500)
+                {
+                    context.RequestServices.GetRequiredService<ILogger<Program>>().LogError(exception, "Request failed");
+                }
+                context.Response.StatusCode = status;
+                await context.Response.WriteAsJsonAsync(new { error = new { message } });
+            }
+        }
+    }
+}
