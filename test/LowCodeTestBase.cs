@@ -27,7 +27,7 @@ namespace IxvoLio.Abp.LowCode.Tests
             })
             .Build();
 
-        public async Task InitializeAsync()
+        public virtual async Task InitializeAsync()
         {
             _application = await AbpApplicationFactory.CreateAsync<LowCodeApplicationModule>(options =>
                 options.Services.ReplaceConfiguration(Configuration(DatabaseFile)));
