@@ -18,6 +18,8 @@ namespace IxvoLio.Abp.LowCode
             context.Services.AddDbContext<LowCodeDbContext>(options => options
                 .UseSqlite(connectionString)
                 .UseQueryTrackingBehavior(QueryTrackingBehavior.NoTracking));
+            // Exports are sent to the caller of the current request.
+            context.Services.AddHttpContextAccessor();
         }
 
         public override void OnApplicationInitialization(ApplicationInitializationContext context)

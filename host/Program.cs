@@ -6,7 +6,6 @@ using Volo.Abp;
 
 var builder = WebApplication.CreateBuilder(args);
 await builder.Services.AddApplicationAsync<LowCodeApplicationModule>();
-builder.Services.AddHttpContextAccessor();
 var app = builder.Build();
 await app.Services.GetRequiredService<IAbpApplicationWithExternalServiceProvider>().InitializeAsync(app.Services);
 app.Use(ErrorResponses.WriteAsync);

@@ -7,7 +7,9 @@ using System.Threading.Tasks;
 using IxvoLio.Abp.LowCode.Entities;
 using IxvoLio.Abp.LowCode.Enums;
 using Mapster;
+using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
 using Volo.Abp;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.DependencyInjection;
@@ -20,10 +22,14 @@ namespace IxvoLio.Abp.LowCode.Services
     public partial class DataModelAppService : IDataModelAppService, ITransientDependency
     {
         private readonly LowCodeDbContext _db;
+        private readonly IHttpContextAccessor _httpContextAccessor;
+        private readonly IConfiguration _configuration;
 
-        public DataModelAppService(LowCodeDbContext db)
+        public DataModelAppService(LowCodeDbContext db, IHttpContextAccessor httpContextAccessor, IConfiguration configuration)
         {
             _db = db;
+            _httpContextAccessor = httpContextAccessor;
+            _configuration = configuration;
         }
 
         /// <summary>
