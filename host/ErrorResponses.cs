@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.Linq.Dynamic.Core.Exceptions;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Http;
@@ -25,7 +26,7 @@ namespace IxvoLio.Abp.LowCode.HttpApi.Host
             {
                 var (status, message) = exception switch
                 {
-                    ValidationException or JsonException or FormatException or BadHttpRequestException => (400, exception.Message),
+                    ValidationException or JsonException or FormatException or BadHttpRequestException or ParseException => (400, exception.Message),
                     KeyNotFoundException => (404, exception.Message),
                     IUserFriendlyException or IBusinessException => (403, exception.Message),
                     _ => (500, "An internal error occurred during your request!")
