@@ -113,8 +113,6 @@ namespace IxvoLio.Abp.LowCode.Services
 
         public Sql Value(object value) => Text(Param(value));
 
-        public override string ToString() => _text.ToString();
-
         private async Task<DbCommand> CommandAsync(LowCodeDbContext db)
         {
             await db.Database.OpenConnectionAsync();
