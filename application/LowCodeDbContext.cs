@@ -10,7 +10,7 @@ namespace IxvoLio.Abp.LowCode
 {
     /// <summary>
     /// The definitions and configurations on SQLite; lists of rules are stored as JSON text. Queries do not
-    /// track unless they ask to; Find does.
+    /// track unless they ask to.
     /// </summary>
     public class LowCodeDbContext : DbContext
     {

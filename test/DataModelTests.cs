@@ -80,7 +80,7 @@ namespace IxvoLio.Abp.LowCode.Tests
         public async Task Rows_are_inserted_updated_and_deleted()
         {
             var ann = await Data.InsertAsync(TableId, Row("Ann,30,1000.5,true,2000-01-02,1"));
-            var keys = await PeopleAsync("Bob,40,,false,,,p1", "Cid,50,,,,,p1");
+            var keys = await PeopleAsync("Bob,40,,false,,,p1", "Cid,50,,0,,,p1");
             Assert.Equal(1, await Data.InsertAllAsync(TableId, new List<Dictionary<string, string>> { Row("Dan,60") }));
             Assert.Equal(2, keys.Count);
 
@@ -89,6 +89,7 @@ namespace IxvoLio.Abp.LowCode.Tests
             Assert.Equal(1L, row["active"]);
             Assert.Equal("2000-01-02 00:00:00", row["born"]);
             Assert.Equal(new[] { "name" }, (await Data.GetAsync(TableId, ann, new[] { "name" })).Keys);
+            Assert.Equal(2, await Data.GetCountAsync(TableId, Where(Group(Is("active", Operation.Equal, "0")))));
 
             Assert.Equal(1, await Data.UpdateAsync(TableId, ann, new Dictionary<string, string> { ["age"] = "31" }));
             Assert.Equal(0, await Data.UpdateAsync(TableId, "missing", new Dictionary<string, string> { ["age"] = "1" }));

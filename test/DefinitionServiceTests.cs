@@ -53,8 +53,9 @@ namespace IxvoLio.Abp.LowCode.Tests
             Assert.Equal(package.Id, (await packages.FindAsync("orders")).Id);
             Assert.Null(await packages.FindAsync("nothing"));
 
-            var updated = await packages.UpdateAsync(package.Id, new UpdatePackageDto { Name = "Sales orders" });
-            Assert.Equal("orders", updated.NameSpace);
+            await Get<IPackageAppService>().UpdateAsync(package.Id, new UpdatePackageDto { Name = "Sales orders" });
+            var updated = await Get<IPackageAppService>().GetAsync(package.Id);
+            Assert.Equal(("Sales orders", "orders"), (updated.Name, updated.NameSpace));
             Assert.NotNull(updated.LastModificationTime);
         }
 
@@ -146,7 +147,8 @@ namespace IxvoLio.Abp.LowCode.Tests
             Assert.False((await designs.GetAsync(second.Id)).IsLatest);
             Assert.True((await designs.GetAsync(other.Id)).IsLatest);
             Assert.True(published.IsLatest && published.Published);
-            Assert.True((await designs.PublishAsync(first.Id)).Published);
+            await Get<IDesignAppService>().PublishAsync(first.Id);
+            Assert.True((await Get<IDesignAppService>().GetAsync(first.Id)).Published);
             Assert.Equal(4, (await designs.GetListAsync(new DesignListDto())).TotalCount);
         }
 

@@ -97,7 +97,7 @@ namespace IxvoLio.Abp.LowCode.Services
             {
                 FieldType.Int or FieldType.Long => long.Parse(value, CultureInfo.InvariantCulture),
                 FieldType.Decimal => decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture),
-                FieldType.Bool => value == "1" || bool.Parse(value) ? 1L : 0L,
+                FieldType.Bool => value == "1" || value != "0" && bool.Parse(value) ? 1L : 0L,
                 FieldType.DateTime => DateTime.Parse(value, CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss"),
                 FieldType.Guid => Guid.Parse(value).ToString(),
                 _ => value

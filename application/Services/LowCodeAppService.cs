@@ -64,7 +64,7 @@ namespace IxvoLio.Abp.LowCode.Services
         /// </summary>
         protected async Task<TEntity> GetEditableAsync(Guid id)
         {
-            var entity = await Db.Set<TEntity>().FindAsync(id) ?? throw NotFound(id);
+            var entity = await Db.Set<TEntity>().AsTracking().FirstOrDefaultAsync(e => e.Id == id) ?? throw NotFound(id);
             if (entity is ISystemEntity { IsSystem: true })
             {
                 throw new UserFriendlyException($"{typeof(TEntity).Name} {id} is built into the system and cannot be changed or deleted.");
