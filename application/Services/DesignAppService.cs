@@ -42,7 +42,7 @@ namespace IxvoLio.Abp.LowCode.Services
 
         public async Task<DesignDto> PublishAsync(Guid id)
         {
-            var design = await Db.Designs.AsTracking().FirstOrDefaultAsync(d => d.Id == id) ?? throw NotFound(id);
+            var design = await GetEditableAsync(id);
             design.Published = true;
             await Db.SaveChangesAsync();
             return design.Adapt<DesignDto>();
