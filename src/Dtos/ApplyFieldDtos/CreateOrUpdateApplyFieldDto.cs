@@ -24,5 +24,5 @@ public class CreateOrUpdateApplyFieldDto
     /// Application字段组配置Id
     /// </summary>
     [Required(ErrorMessage = "Application字段组配置Id必填")]
-    public Guid ApplyFieldGroupId { get; set; }
+    public Guid? ApplyFieldGroupId { get; set; }
 }

@@ -53,5 +53,5 @@ public class CreateOrUpdateApplyFieldGroupDto
     /// Application指标Id
     /// </summary>
     [Required(ErrorMessage = "Application指标Id必填")]
-    public Guid ApplyTableId { get; set; }
+    public Guid? ApplyTableId { get; set; }
 }

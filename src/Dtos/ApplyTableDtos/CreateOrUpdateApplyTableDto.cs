@@ -24,5 +24,5 @@ public class CreateOrUpdateApplyTableDto
     /// Application指标组配置Id
     /// </summary>
     [Required(ErrorMessage = "Application指标组Id必填")]
-    public Guid ApplyTableGroupId { get; set; }
+    public Guid? ApplyTableGroupId { get; set; }
 }

@@ -52,5 +52,5 @@ public class CreateOrUpdateApplyTableGroupDto
     /// Application配置Id
     /// </summary>
     [Required(ErrorMessage = "Application配置Id必填")]
-    public Guid ApplyId { get; set; }
+    public Guid? ApplyId { get; set; }
 }

@@ -103,5 +103,5 @@ public class CreateOrUpdateFieldDto
     /// 指标Id
     /// </summary>
     [Required(ErrorMessage = "指标Id必填")]
-    public Guid TableId { get; set; }
+    public Guid? TableId { get; set; }
 }

@@ -52,5 +52,5 @@ public class CreateOrUpdatePackageDto
     /// 应用分类分组编号
     /// </summary>
     [Required(ErrorMessage = "应用分组编号必填")]
-    public Guid PackageGroupId { get; set; }
+    public Guid? PackageGroupId { get; set; }
 }

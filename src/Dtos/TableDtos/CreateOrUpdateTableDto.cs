@@ -74,5 +74,5 @@ public class CreateOrUpdateTableDto
     /// 应用编码Id
     /// </summary>
     [Required(ErrorMessage = "应用编码Id必填")]
-    public Guid PackageId { get; set; }
+    public Guid? PackageId { get; set; }
 }
