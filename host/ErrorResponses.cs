@@ -26,12 +26,12 @@ namespace IxvoLio.Abp.LowCode.HttpApi.Host
             {
                 var (status, message) = exception switch
                 {
-                    ValidationException or JsonException or FormatException or BadHttpRequestException or ParseException => (400, exception.Message),
-                    KeyNotFoundException => (404, exception.Message),
-                    IUserFriendlyException or IBusinessException => (403, exception.Message),
-                    _ => (500, "An internal error occurred during your request!")
+                    ValidationException or JsonException or FormatException or BadHttpRequestException or ParseException => (StatusCodes.Status400BadRequest, exception.Message),
+                    KeyNotFoundException => (StatusCodes.Status404NotFound, exception.Message),
+                    IUserFriendlyException or IBusinessException => (StatusCodes.Status403Forbidden, exception.Message),
+                    _ => (StatusCodes.Status500InternalServerError, "An internal error occurred during your request!")
                 };
-                if (status == 500)
+                if (status == StatusCodes.Status500InternalServerError)
                 {
                     context.RequestServices.GetRequiredService<ILogger<Program>>().LogError(exception, "Request failed");
                 }
