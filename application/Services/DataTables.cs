@@ -145,7 +145,7 @@ namespace IxvoLio.Abp.LowCode.Services
         public async Task<DbDataReader> ReaderAsync(LowCodeDbContext db)
         {
             var command = await CommandAsync(db);
-            return await command.ExecuteReaderAsync(System.Data.CommandBehavior.Default);
+            return await command.ExecuteReaderAsync();
         }
     }
 }
